@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass, so scenes can reference AESpriteRenderer under this name.
+/// </summary>
+public class IAESpriteRenderer : AESpriteRenderer
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Adds no members of its own.
+/// </summary>
+public class IAnimationDataScriptable : AnimationDataScriptable
+{
+}

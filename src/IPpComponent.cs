@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Thin PpComponent subclass giving scenes a separately named component.
+/// </summary>
+public class IPpComponent : PpComponent
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Adds nothing to SpringPosition; scenes reference this type instead.
+/// </summary>
+public class ISpringPosition : SpringPosition
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty TweenVolume subclass; all behaviour comes from the base.
+/// </summary>
+public class ITweenVolume : TweenVolume
+{
+}

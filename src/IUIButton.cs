@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty UIButton subclass so scenes can attach it separately.
+/// </summary>
+public class IUIButton : UIButton
+{
+}

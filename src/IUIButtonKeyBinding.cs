@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass; UIButtonKeyBinding supplies all of its behaviour.
+/// </summary>
+public class IUIButtonKeyBinding : UIButtonKeyBinding
+{
+}

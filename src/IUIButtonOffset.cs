@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// UIButtonOffset behaviour unchanged; scenes reference this name instead.
+/// </summary>
+public class IUIButtonOffset : UIButtonOffset
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass of UIButtonPlayAnimation used for separate scene references.
+/// </summary>
+public class IUIButtonPlayAnimation : UIButtonPlayAnimation
+{
+}

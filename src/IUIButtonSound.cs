@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty UIButtonSound subclass so scenes can reference it separately.
+/// </summary>
+public class IUIButtonSound : UIButtonSound
+{
+}

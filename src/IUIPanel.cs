@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Inherits all UIPanel behaviour; declares no fields or overrides.
+/// </summary>
+public class IUIPanel : UIPanel
+{
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty UISoundVolume subclass so scenes can attach it separately.
+/// </summary>
+public class IUISoundVolume : UISoundVolume
+{
+}
