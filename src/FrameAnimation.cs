@@ -673,7 +673,9 @@ public class FrameAnimationClip
             return;
 
         UpdateFrames();
-        UpdateContineData();
+        // A clip that UpdateFrames has just stopped hands on no further continue value.
+        if (IsPlaying)
+            UpdateContineData();
         dTime_role = 0;
     }
 
