@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -112,6 +114,24 @@ public static class BattleScene
 			frames[i] = new FrameItem { Frame = new Texture2D(width + i, height), Offset = new Vector3(2f * i, 0f, 0f) };
 		}
 		return frames;
+	}
+
+	/// <summary>
+	/// An object drawn with a MeshRenderer and a white material of its own.
+	/// </summary>
+	public static GameObject Drawn(string name)
+	{
+		GameObject drawn = new GameObject(name);
+		drawn.AddComponent<MeshRenderer>().material = new Material();
+		return drawn;
+	}
+
+	/// <summary>
+	/// The alias components: every class of the scripts named I plus the name of its base class.
+	/// </summary>
+	public static List<Type> AliasTypes()
+	{
+		return new List<Type>(typeof(FrameAnimation).Assembly.GetTypes()).FindAll(t => t.BaseType != null && t.Name == "I" + t.BaseType.Name);
 	}
 
 	private static Transform Child(Transform parent, string name, Vector3 position)

@@ -33,9 +33,10 @@ public static class Program
 		boss.InitDeleteFrameAnimationAction(list => fired.Add("handed on " + list.Count));
 		boss.AddFrameAnimation("spawned");
 		boss.CrossFade("attack", 1, 6, new byte[] { 0, 1 }, () => fired.Add("complete"), () => fired.Add("hit"));
-		Show(boss, 4);
+		Show(boss, 8);
 		boss.Stop();
 		Console.WriteLine("boss stopped: " + string.Join(", ", fired));
+		Components.Run();
 	}
 
 	private static FrameAnimation Load(string name, AnimationDataScriptable data, Vector3 shadowPos)
