@@ -41,12 +41,9 @@ namespace UnityEngine
 		public static void Destroy(Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go && go.transform.parent)
-			{
-				go.transform.parent = null;
-			}
 			if (go)
 			{
+				go.transform.parent = null;
 				go.DestroyTree();
 			}
 			obj.destroyed = true;
