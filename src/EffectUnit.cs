@@ -121,7 +121,7 @@ public class EffectUnit
 				this.target = target + FrameAnimation.MultiplyScale(new Vector3(0f - targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 			}
 			this.time = time;
-			float num = Vector3.Distance(source, target);
+			float num = Vector3.Distance(source, this.target);
 			// Constant speed so the flight lasts time seconds; a time of zero gives an infinite or
 			// NaN speed.
 			speed = num / time;

@@ -235,7 +235,8 @@ public class RoleTests : Scene
 		Frames(role, 1);
 		Assert.Equal(V(-270f, 160f, 50f), Layers()[0]);
 		Frames(role, 1);
-		Assert.InRange(Layers()[0].x, -260f, 410f);
+		// Half way from (-270, 160) to (414, 256), plus frame 1's offset of 2 in x.
+		Near(V(74f, 208f, 50f), Layers()[0]);
 		Frames(role, 1);
 		Assert.Equal(V(414f, 256f, 50f), Layers()[0]);
 	}
