@@ -64,6 +64,35 @@ public static class BattleScene
 	}
 
 	/// <summary>
+	/// A role loaded as the battle code does it and placed at shadowPos with offset (5, 10, 0).
+	/// </summary>
+	public static FrameAnimation Load(string name, AnimationDataScriptable data, Vector3 shadowPos, CommonEffectHandle playCommonEffect)
+	{
+		FrameAnimation role = Role(name);
+		role.InitData(data);
+		role.ShadowPos = shadowPos;
+		role.Offset = new Vector3(5f, 10f, 0f);
+		role.Init(playCommonEffect);
+		return role;
+	}
+
+	/// <summary>
+	/// The positions of the effect layers now in the scene.
+	/// </summary>
+	public static List<Vector3> Layers()
+	{
+		List<Vector3> found = new List<Vector3>();
+		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			if (t.name == "Effect(Clone)")
+			{
+				found.Add(t.position);
+			}
+		}
+		return found;
+	}
+
+	/// <summary>
 	/// The role's asset: "stand" loops four frames; "attack" plays six frames once with a hit at
 	/// frame 3, a shake, two audio cues, continue values and three effect layers: a wink at the
 	/// target from frame 1, an orbit flying to it and a shared effect at frame 2.

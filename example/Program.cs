@@ -41,11 +41,7 @@ public static class Program
 
 	private static FrameAnimation Load(string name, AnimationDataScriptable data, Vector3 shadowPos)
 	{
-		FrameAnimation role = BattleScene.Role(name);
-		role.InitData(data);
-		role.ShadowPos = shadowPos;
-		role.Offset = new Vector3(5f, 10f, 0f);
-		role.Init((effect, target, isConvert, ani, mode) => fired.Add("shared " + effect + " at " + target));
+		FrameAnimation role = BattleScene.Load(name, data, shadowPos, (effect, target, isConvert, ani, mode) => fired.Add("shared " + effect + " at " + target));
 		Console.WriteLine(name + " at " + role.transform.position);
 		return role;
 	}
@@ -58,12 +54,9 @@ public static class Program
 			Host.Step(1f / FrameAnimation.FPS);
 			role.UpdateAni();
 			Console.WriteLine("frame " + frame + ": clip frame " + attack.Rolendex + (attack.IsPlaying ? "" : " (stopped)") + ", quad " + role.ren.transform.localScale + " at " + role.transform.position);
-			foreach (Transform layer in UnityEngine.Object.FindObjectsOfType<Transform>())
+			foreach (Vector3 layer in BattleScene.Layers())
 			{
-				if (layer.name == "Effect(Clone)")
-				{
-					Console.WriteLine("  layer at " + layer.position);
-				}
+				Console.WriteLine("  layer at " + layer);
 			}
 			Console.WriteLine("  fired: " + string.Join(", ", fired) + "; camera at " + BattleScene.Camera.transform.position);
 			fired.Clear();

@@ -209,7 +209,7 @@ public class RoleTests : Scene
 	{
 		FrameAnimation role = Load();
 		role.CrossFade("attack", 1, 0, new byte[] { 6, 7 }, null, null);
-		Assert.Equal(new[] { V(250f, 140f, 50f), V(-270f, 160f, 50f), V(250f, 20f, 50f), V(-270f, 160f, 50f) }, Layers());
+		Assert.Equal(new[] { V(250f, 140f, 50f), V(-270f, 160f, 50f), V(250f, 20f, 50f), V(-270f, 160f, 50f) }, BattleScene.Layers());
 		Transform wink = GameObject.Find("Effect(Clone)").transform;
 		List<float> widths = new List<float>();
 		for (int i = 0; i < 3; i++)
@@ -220,7 +220,7 @@ public class RoleTests : Scene
 		Assert.Equal(new[] { 32f, 33f, 34f }, widths);
 		Assert.Equal(V(242f, 140f, 50f), wink.position);
 		Frames(role, 1);
-		Assert.Empty(Layers());
+		Assert.Empty(BattleScene.Layers());
 	}
 
 	[Fact]
@@ -233,12 +233,12 @@ public class RoleTests : Scene
 		FrameAnimation role = Load(data);
 		role.CrossFade("attack", 1, 0, new byte[] { 6 }, null, null);
 		Frames(role, 1);
-		Assert.Equal(V(-270f, 160f, 50f), Layers()[0]);
+		Assert.Equal(V(-270f, 160f, 50f), BattleScene.Layers()[0]);
 		Frames(role, 1);
 		// Half way from (-270, 160) to (414, 256), plus frame 1's offset of 2 in x.
-		Near(V(74f, 208f, 50f), Layers()[0]);
+		Near(V(74f, 208f, 50f), BattleScene.Layers()[0]);
 		Frames(role, 1);
-		Assert.Equal(V(414f, 256f, 50f), Layers()[0]);
+		Assert.Equal(V(414f, 256f, 50f), BattleScene.Layers()[0]);
 	}
 
 	[Fact]
@@ -257,7 +257,7 @@ public class RoleTests : Scene
 		data.Clips[1].EffectConfig.Configs = new[] { Layer(EffectType.AOE_enimy, true, true), Layer(EffectType.Wink_enimy, false, false), Layer(EffectType.AOE_self, true, false), Layer(EffectType.Wink_self, false, false) };
 		FrameAnimation role = Load(data);
 		role.CrossFade("attack", 1, atkSeat, new byte[] { 6, 7 }, null, null);
-		List<Vector3> layers = Layers();
+		List<Vector3> layers = BattleScene.Layers();
 		role.Stop();
 		return layers;
 	}
@@ -273,9 +273,9 @@ public class RoleTests : Scene
 		FrameAnimation role = Load();
 		role.CrossFade("attack", 1, 0, new byte[] { 6, 7 }, null, null);
 		role.CrossFade("attack", 1, 0, new byte[] { 6, 7 }, null, null);
-		Assert.Equal(4, Layers().Count);
+		Assert.Equal(4, BattleScene.Layers().Count);
 		role.Stop();
-		Assert.Empty(Layers());
+		Assert.Empty(BattleScene.Layers());
 	}
 
 	[Fact]

@@ -33,12 +33,7 @@ public abstract class Scene
 	/// </summary>
 	protected FrameAnimation Load(AnimationDataScriptable data = null)
 	{
-		FrameAnimation role = BattleScene.Role("role");
-		role.InitData(data ?? BattleScene.RoleData());
-		role.ShadowPos = RolePoints.AllRolesVector[0];
-		role.Offset = new Vector3(5f, 10f, 0f);
-		role.Init((effect, target, isConvert, ani, mode) => Fired.Add(effect + " " + target + " " + isConvert));
-		return role;
+		return BattleScene.Load("role", data ?? BattleScene.RoleData(), RolePoints.AllRolesVector[0], (effect, target, isConvert, ani, mode) => Fired.Add(effect + " " + target + " " + isConvert));
 	}
 
 	protected static void Frames(FrameAnimation role, int count, float deltaTime = 0.125f)
@@ -48,19 +43,6 @@ public abstract class Scene
 			Host.Step(deltaTime);
 			role.UpdateAni();
 		}
-	}
-
-	protected static List<Vector3> Layers()
-	{
-		List<Vector3> found = new List<Vector3>();
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-		{
-			if (t.name == "Effect(Clone)")
-			{
-				found.Add(t.position);
-			}
-		}
-		return found;
 	}
 
 	protected static string Errors(Action action)
