@@ -22,6 +22,8 @@ public class EffectUnit
 
 	private Mesh mesh;
 
+	private Texture atlasTexture;
+
 	private float time;
 
 	private int frame;
@@ -163,6 +165,8 @@ public class EffectUnit
 		}
 		ren = trans.GetComponentInChildren<Renderer>();
 		ren.material.mainTexture = frameAnimation.ren.material.mainTexture;
+		// While the role shows an empty frame, the unit keeps the role's atlas for its own frames.
+		atlasTexture = frameAnimation.atlasTexture;
 		mesh = trans.GetComponentInChildren<MeshFilter>().mesh;
 		// Starts with NoneUVS until SetTexture assigns real UVs.
 		mesh.uv = FrameAnimation.NoneUVS;
@@ -204,6 +208,11 @@ public class EffectUnit
 		case 2:
 			if (texPacker != null)
 			{
+				if ((bool)atlasTexture)
+				{
+					ren.material.mainTexture = atlasTexture;
+					atlasTexture = null;
+				}
 				if (texPacker.uvs.Length != 0)
 				{
 					mesh.uv = texPacker.uvs;
@@ -216,6 +225,10 @@ public class EffectUnit
 			}
 			else
 			{
+				if (!(bool)atlasTexture)
+				{
+					atlasTexture = ren.material.mainTexture;
+				}
 				ren.material.mainTexture = FrameAnimationClip.EmptyFrame;
 				return;
 			}
@@ -315,6 +328,11 @@ public class EffectUnit
 		{
 			// The material instance made by accessing ren.material must be destroyed by hand.
 			Object.Destroy(ren.material);
+		}
+		if ((bool)mesh)
+		{
+			// So must the mesh instance made by accessing MeshFilter.mesh.
+			Object.Destroy(mesh);
 		}
 		if ((bool)effectLayer)
 		{

@@ -206,6 +206,11 @@ public class FrameAnimation : MonoBehaviour, IFrameAnimation
     public Renderer ren;
 
     public Mesh mesh;
+
+    /// <summary>
+    /// The atlas that an empty frame has replaced, until the next atlas frame shows it again.
+    /// </summary>
+    public Texture atlasTexture;
     
 
     #endregion
@@ -302,6 +307,11 @@ public class FrameAnimation : MonoBehaviour, IFrameAnimation
         TexPackerUnitData texPacker = frame.texPacker;
         if (texPacker != null)
         {
+            if (atlasTexture != null)
+            {
+                ren.material.mainTexture = atlasTexture;
+                atlasTexture = null;
+            }
             if (texPacker.uvs.Length !=0)
             {
                 mesh.uv = texPacker.uvs;
@@ -331,6 +341,10 @@ public class FrameAnimation : MonoBehaviour, IFrameAnimation
         }
         else
         {
+            if (atlasTexture == null)
+            {
+                atlasTexture = ren.material.mainTexture;
+            }
             ren.material.mainTexture = FrameAnimationClip.EmptyFrame;
         }
     }

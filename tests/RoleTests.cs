@@ -87,11 +87,15 @@ public class RoleTests : Scene
 			new FrameItem { texPacker = new TexPackerUnitData { uvs = uvs, spriteSourceSize_W = 64f, spriteSourceSize_H = 32f } },
 			new FrameItem { texPacker = new TexPackerUnitData { uvs = new Vector2[0] } },
 			new FrameItem(),
+			new FrameItem { texPacker = new TexPackerUnitData { uvs = uvs } },
 		};
 		AnimationDataScriptable data = BattleScene.RoleData();
 		data.Clips[0] = BattleScene.Clip("stand", frames, WrapMode.Loop);
+		data.Clips[1].EffectConfig.Configs[0].Frames = frames;
 		FrameAnimation role = Load(data);
 		role.frameAnimationType = 2;
+		Texture2D atlas = new Texture2D(256, 256);
+		role.ren.material.mainTexture = atlas;
 		role.CrossFade("stand");
 		Frames(role, 1, 0.01f);
 		Assert.Same(uvs, role.mesh.uv);
@@ -100,6 +104,13 @@ public class RoleTests : Scene
 		Assert.Same(FrameAnimation.NoneUVS, role.mesh.uv);
 		Frames(role, 1);
 		Assert.Same(Resources.Load("empty"), role.ren.material.mainTexture);
+		// After a frame without atlas data the role and its layers show the atlas again.
+		role.CrossFade("attack", 1, 0, new byte[] { 6 }, null, null);
+		Frames(role, 4);
+		Assert.Same(atlas, GameObject.Find("Effect(Clone)").transform.Find("quad").renderer.material.mainTexture);
+		role.CrossFade("stand");
+		Frames(role, 4);
+		Assert.Same(atlas, role.ren.material.mainTexture);
 	}
 
 	[Fact]

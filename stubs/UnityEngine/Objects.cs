@@ -438,7 +438,7 @@ namespace UnityEngine
 	{
 		public Color color = new Color(1f, 1f, 1f, 1f);
 
-		public Texture2D mainTexture;
+		public Texture mainTexture;
 
 		public Vector2 mainTextureOffset;
 
@@ -482,7 +482,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Texture2D : Object
+	public class Texture : Object
+	{
+	}
+
+	public class Texture2D : Texture
 	{
 		public readonly int width;
 
