@@ -40,6 +40,9 @@ public class SimpleSkillEffect : MonoBehaviour
 								dTime = 0.0f;
 						} else {
 								index = 0;
+								Material.mainTexture = Frames [index];
+								this.renderer.material = Material;
+								dTime = 0.0f;
 						}
 			
 				}

@@ -45,7 +45,7 @@ public class ComponentTests : Scene
 			Host.Step(0.25f);
 			shown.Add(effect.renderer.material.mainTexture.name);
 		}
-		Assert.Equal(new[] { "1", "2", "2", "1" }, shown);
+		Assert.Equal(new[] { "1", "2", "0", "1" }, shown);
 	}
 
 	[Fact]
