@@ -27,12 +27,9 @@ public class BossComeEffect : MonoBehaviour
 		Material = base.renderer.material;
 		Material.mainTexture = Frames[index];
 		base.renderer.material = Material;
-		BossComeEffect bossComeEffect = this;
-		BossComeEffect bossComeEffect2 = this;
-		Color color = Material.color;
-		bossComeEffect.defaultAlpha = (bossComeEffect2.alpha = color.a);
+		defaultAlpha = alpha = Material.color.a;
 		// Alpha drops by an equal step each frame, e.g. alpha 1 over 4 frames gives 0.25 per step.
-		dAlpha = alpha / (float)Frames.Length;
+		dAlpha = alpha / Frames.Length;
 	}
 
 	public void Update()
