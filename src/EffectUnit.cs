@@ -26,7 +26,7 @@ public class EffectUnit
 
 	private float time;
 
-	private int frame;
+	private int startMoveFrame;
 
 	private int currFrame;
 
@@ -94,14 +94,13 @@ public class EffectUnit
 	{
 	}
 
-	public EffectUnit(GameObject frontLayerPrefab, EffectType effectType, Vector3 shadowPos, Vector3 selfOffset, Vector3 targetOffset, Vector3 target, float time, int frame, FrameAnimation frameAnimation)
+	public EffectUnit(GameObject frontLayerPrefab, EffectType effectType, Vector3 shadowPos, Vector3 selfOffset, Vector3 targetOffset, Vector3 target, float time, int startMoveFrame, FrameAnimation frameAnimation)
 	{
 		this.effectType = effectType;
-		this.frame = frame;
+		this.startMoveFrame = startMoveFrame;
 		this.frameAnimation = frameAnimation;
-		// Fixed eight frames per second for movement timing, independent of the owning
-		// TwoDEffect's fps.
-		timePerFrame = 1f / 8f;
+		// The clips' frame rate for movement timing, independent of the owning TwoDEffect's fps.
+		timePerFrame = 1f / FrameAnimation.FPS;
 		if (effectType == EffectType.Orbit)
 		{
 			// Orbit layers apply an extra target offset before mirroring.
@@ -114,20 +113,20 @@ public class EffectUnit
 				source = shadowPos + FrameAnimation.MultiplyScale(new Vector3(selfOffset.x, selfOffset.y, selfOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, source, Quaternion.identity) as GameObject;
 				this.target = target + FrameAnimation.MultiplyScale(new Vector3(targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
-				effectLayer.transform.localScale = new Vector3(0f - effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
+				effectLayer.transform.localScale = new Vector3(-effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
 			}
 			else
 			{
-				source = shadowPos + FrameAnimation.MultiplyScale(new Vector3(0f - selfOffset.x, selfOffset.y, selfOffset.z + 50f), selfScale);
+				source = shadowPos + FrameAnimation.MultiplyScale(new Vector3(-selfOffset.x, selfOffset.y, selfOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, source, Quaternion.identity) as GameObject;
-				this.target = target + FrameAnimation.MultiplyScale(new Vector3(0f - targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
+				this.target = target + FrameAnimation.MultiplyScale(new Vector3(-targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 			}
 			this.time = time;
-			float num = Vector3.Distance(source, this.target);
+			float distance = Vector3.Distance(source, this.target);
 			// Constant speed so the flight lasts time seconds; a time of zero gives an infinite or
 			// NaN speed.
-			speed = num / time;
-			Debug.Log("speed " + speed + " dis / time " + num + "/" + time);
+			speed = distance / time;
+			Debug.Log("speed " + speed + " dis / time " + distance + "/" + time);
 			trans = effectLayer.transform;
 			direction = trans.TransformDirection(target - source);
 			direction.Normalize();
@@ -139,11 +138,11 @@ public class EffectUnit
 			{
 				this.target = target + FrameAnimation.MultiplyScale(new Vector3(targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, this.target, Quaternion.identity) as GameObject;
-				effectLayer.transform.localScale = new Vector3(0f - effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
+				effectLayer.transform.localScale = new Vector3(-effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
 			}
 			else
 			{
-				this.target = target + FrameAnimation.MultiplyScale(new Vector3(0f - targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
+				this.target = target + FrameAnimation.MultiplyScale(new Vector3(-targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, this.target, Quaternion.identity) as GameObject;
 			}
 			trans = effectLayer.transform;
@@ -154,11 +153,11 @@ public class EffectUnit
 			{
 				this.target = target + FrameAnimation.MultiplyScale(new Vector3(targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, this.target, Quaternion.identity) as GameObject;
-				effectLayer.transform.localScale = new Vector3(0f - effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
+				effectLayer.transform.localScale = new Vector3(-effectLayer.transform.localScale.x, effectLayer.transform.localScale.y, 1f);
 			}
 			else
 			{
-				this.target = target + FrameAnimation.MultiplyScale(new Vector3(0f - targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
+				this.target = target + FrameAnimation.MultiplyScale(new Vector3(-targetOffset.x, targetOffset.y, targetOffset.z + 50f), selfScale);
 				effectLayer = Object.Instantiate(frontLayerPrefab, this.target, Quaternion.identity) as GameObject;
 			}
 			trans = effectLayer.transform;
@@ -183,7 +182,7 @@ public class EffectUnit
 	{
 		Texture2D frame = fi.Frame;
 		TexPackerUnitData texPacker = fi.texPacker;
-		Vector3 vector = fi.Offset;
+		Vector3 frameOffset = fi.Offset;
 		texOffset = fi.texOffset;
 		frameAnimationType = fType;
 		Color color = ren.material.color;
@@ -192,11 +191,11 @@ public class EffectUnit
 		switch (frameAnimationType)
 		{
 		case 1:
-			if ((bool)frame)
+			if (frame)
 			{
 				mesh.uv = FrameAnimation.DefaultUVS;
 				ren.material.mainTexture = frame;
-				ren.transform.localScale = new Vector3((float)frame.width * selfScale, (float)frame.height * selfScale, 1f);
+				ren.transform.localScale = new Vector3(frame.width * selfScale, frame.height * selfScale, 1f);
 			}
 			else
 			{
@@ -208,7 +207,7 @@ public class EffectUnit
 		case 2:
 			if (texPacker != null)
 			{
-				if ((bool)atlasTexture)
+				if (atlasTexture)
 				{
 					ren.material.mainTexture = atlasTexture;
 					atlasTexture = null;
@@ -225,7 +224,7 @@ public class EffectUnit
 			}
 			else
 			{
-				if (!(bool)atlasTexture)
+				if (!atlasTexture)
 				{
 					atlasTexture = ren.material.mainTexture;
 				}
@@ -242,24 +241,22 @@ public class EffectUnit
 			{
 				if (frameAnimation.IsConvert)
 				{
-					Vector3 position = target + FrameAnimation.MultiplyScale(new Vector3(vector.x + texOffset.x, vector.y + texOffset.y, vector.z + texOffset.z), selfScale);
-					trans.position = position;
+					trans.position = target + FrameAnimation.MultiplyScale(new Vector3(frameOffset.x + texOffset.x, frameOffset.y + texOffset.y, frameOffset.z + texOffset.z), selfScale);
 				}
 				else
 				{
-					trans.position = target + FrameAnimation.MultiplyScale(new Vector3(0f - vector.x - texOffset.x, vector.y + texOffset.y, vector.z + texOffset.z), selfScale);
+					trans.position = target + FrameAnimation.MultiplyScale(new Vector3(-frameOffset.x - texOffset.x, frameOffset.y + texOffset.y, frameOffset.z + texOffset.z), selfScale);
 				}
 			}
-			offset = vector;
+			offset = frameOffset;
 		}
 		else if (frameAnimation.IsConvert)
 		{
-			Vector3 position2 = target + FrameAnimation.MultiplyScale(new Vector3(vector.x + texOffset.x, vector.y + texOffset.y, vector.z + texOffset.z), selfScale);
-			trans.position = position2;
+			trans.position = target + FrameAnimation.MultiplyScale(new Vector3(frameOffset.x + texOffset.x, frameOffset.y + texOffset.y, frameOffset.z + texOffset.z), selfScale);
 		}
 		else
 		{
-			trans.position = target + FrameAnimation.MultiplyScale(new Vector3(0f - vector.x - texOffset.x, vector.y + texOffset.y, vector.z + texOffset.z), selfScale);
+			trans.position = target + FrameAnimation.MultiplyScale(new Vector3(-frameOffset.x - texOffset.x, frameOffset.y + texOffset.y, frameOffset.z + texOffset.z), selfScale);
 		}
 	}
 
@@ -277,7 +274,7 @@ public class EffectUnit
 		{
 			// Movement starts only once currFrame reaches the start-move frame, and stops for good
 			// after arrival.
-			if (currFrame < frame || reach || complete)
+			if (currFrame < startMoveFrame || reach || complete)
 			{
 				break;
 			}
@@ -289,14 +286,14 @@ public class EffectUnit
 				currPos = Vector3.MoveTowards(currPos, target, speed * Time.deltaTime);
 				if (frameAnimation.IsConvert)
 				{
-					Vector3 vector2 = currPos + FrameAnimation.MultiplyScale(new Vector3(0f - offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
+					Vector3 position = currPos + FrameAnimation.MultiplyScale(new Vector3(-offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
 					// Reflects the x offset about currPos, giving the mirrored layer the positive
 					// offset it has at rest.
-					trans.position = new Vector3(currPos.x * 2f - vector2.x, vector2.y, vector2.z);
+					trans.position = new Vector3(currPos.x * 2f - position.x, position.y, position.z);
 				}
 				else
 				{
-					trans.position = currPos + FrameAnimation.MultiplyScale(new Vector3(0f - offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
+					trans.position = currPos + FrameAnimation.MultiplyScale(new Vector3(-offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
 				}
 				break;
 			}
@@ -307,7 +304,7 @@ public class EffectUnit
 			}
 			else
 			{
-				trans.position = target + FrameAnimation.MultiplyScale(new Vector3(0f - offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
+				trans.position = target + FrameAnimation.MultiplyScale(new Vector3(-offset.x - texOffset.x, offset.y + texOffset.y, offset.z + texOffset.z), selfScale);
 			}
 			break;
 		}
@@ -324,17 +321,17 @@ public class EffectUnit
 		// Marked complete first so owners stop driving it even if the layer object is already
 		// gone.
 		complete = true;
-		if ((bool)ren)
+		if (ren)
 		{
 			// The material instance made by accessing ren.material must be destroyed by hand.
 			Object.Destroy(ren.material);
 		}
-		if ((bool)mesh)
+		if (mesh)
 		{
 			// So must the mesh instance made by accessing MeshFilter.mesh.
 			Object.Destroy(mesh);
 		}
-		if ((bool)effectLayer)
+		if (effectLayer)
 		{
 			Object.Destroy(effectLayer);
 		}
