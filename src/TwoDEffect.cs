@@ -73,7 +73,7 @@ public class TwoDEffect
 		SelfCenter = RolePoints.LinePoints[13];
 		// Overrides the 6 set above; Init derives frameDuration from this, giving 1/8 = 0.125 s
 		// per frame.
-		fps = 8f;
+		fps = FrameAnimation.FPS;
 		this.TargetPos = TargetPos;
 	}
 
@@ -99,7 +99,7 @@ public class TwoDEffect
 		}
 		EnimyCenter = RolePoints.LinePoints[3];
 		SelfCenter = RolePoints.LinePoints[13];
-		fps = 8f;
+		fps = FrameAnimation.FPS;
 	}
 
 	public TwoDEffect()
@@ -123,7 +123,7 @@ public class TwoDEffect
 		}
 		EnimyCenter = RolePoints.LinePoints[3];
 		SelfCenter = RolePoints.LinePoints[13];
-		fps = 8f;
+		fps = FrameAnimation.FPS;
 	}
 
 	public void setBossScale(float bossScale)
@@ -149,7 +149,7 @@ public class TwoDEffect
 				continue;
 			}
 			EffectUnit effectUnit = Layers[i];
-			if (!(effectUnit != null))
+			if (effectUnit == null)
 			{
 				continue;
 			}
@@ -170,7 +170,7 @@ public class TwoDEffect
 				effectUnit.Update();
 			}
 		}
-		if (!(dTime_effect >= frameDuration))
+		if (dTime_effect < frameDuration)
 		{
 			return;
 		}
@@ -179,12 +179,12 @@ public class TwoDEffect
 		frameIndex++;
 		for (int j = 0; j < Layers.Length; j++)
 		{
-			EffectUnit effectUnit2 = Layers[j];
+			EffectUnit effectUnit = Layers[j];
 			if (Configs[j].UseSharedEffect)
 			{
-				effectUnit2 = null;
+				effectUnit = null;
 			}
-			else if (effectUnit2 != null && !effectUnit2.Complete)
+			else if (effectUnit != null && !effectUnit.Complete)
 			{
 				EffectUnitConfig effectUnitConfig = Configs[j];
 				// Frame shown is relative to the layer's own start, e.g. frameIndex 5 with
@@ -194,41 +194,41 @@ public class TwoDEffect
 				{
 					if (effectIndex <= effectUnitConfig.Frames.Length - 1)
 					{
-						FrameItem obj = effectUnitConfig.Frames[effectIndex];
-						int num = frameAnimationType;
+						FrameItem frameItem = effectUnitConfig.Frames[effectIndex];
+						int frameType = frameAnimationType;
 						if (effectUnitConfig.UseSharedEffect)
 						{
-							num = 1;
+							frameType = 1;
 						}
-						switch (num)
+						switch (frameType)
 						{
 						case 1:
 						{
-							Texture2D frame = obj.Frame;
-							if ((bool)frame)
+							Texture2D frame = frameItem.Frame;
+							if (frame)
 							{
-								effectUnit2.Ren.transform.localScale = new Vector3((float)frame.width / 1f * selfScale, (float)frame.height / 1f * selfScale, 1f);
+								effectUnit.Ren.transform.localScale = new Vector3(frame.width / FrameAnimation.Scale * selfScale, frame.height / FrameAnimation.Scale * selfScale, 1f);
 							}
 							break;
 						}
 						case 2:
 						{
-							TexPackerUnitData texPacker = obj.texPacker;
+							TexPackerUnitData texPacker = frameItem.texPacker;
 							if (texPacker != null)
 							{
-								effectUnit2.Ren.transform.localScale = new Vector3(texPacker.spriteSourceSize_W / 1f * selfScale, texPacker.spriteSourceSize_H / 1f * selfScale, 1f);
+								effectUnit.Ren.transform.localScale = new Vector3(texPacker.spriteSourceSize_W / FrameAnimation.Scale * selfScale, texPacker.spriteSourceSize_H / FrameAnimation.Scale * selfScale, 1f);
 							}
 							break;
 						}
 						}
-						effectUnit2.SetTexture(num, obj);
+						effectUnit.SetTexture(frameType, frameItem);
 					}
 					else
 					{
 						// Past the last frame the unit is disposed; Complete then stays true so
 						// later ticks and Dispose skip it.
-						effectUnit2.Dispose();
-						effectUnit2 = null;
+						effectUnit.Dispose();
+						effectUnit = null;
 					}
 				}
 			}
@@ -273,20 +273,19 @@ public class TwoDEffect
 			effectUnitConfig._Ani = frameAnimation;
 			// A config is used only when its IsAoeTarget flag matches the effect: AOE effects take
 			// non-AOE-target configs, non-AOE effects take AOE-target configs.
-			if (effectUnitConfig.UseSharedEffect && ((AOEType != 0 && !effectUnitConfig.IsAoeTarget) || (AOEType == 0 && effectUnitConfig.IsAoeTarget)))
+			if (effectUnitConfig.UseSharedEffect && ((AOEType != EAniClipType.AOE && !effectUnitConfig.IsAoeTarget) || (AOEType == EAniClipType.AOE && effectUnitConfig.IsAoeTarget)))
 			{
 				targetPosDic.Add(effectUnitConfig, GetTargetPos(atkSeatRid, ref atkSeat, ref target, effectUnitConfig));
 				// Placeholder unit so Update does not skip the slot; it is never drawn.
 				Layers[i] = new EffectUnit();
 				continue;
 			}
-			Vector3 zero = Vector3.zero;
-			if (effectUnitConfig.UseLayer && ((AOEType != 0 && !effectUnitConfig.IsAoeTarget) || (AOEType == 0 && effectUnitConfig.IsAoeTarget)))
+			if (effectUnitConfig.UseLayer && ((AOEType != EAniClipType.AOE && !effectUnitConfig.IsAoeTarget) || (AOEType == EAniClipType.AOE && effectUnitConfig.IsAoeTarget)))
 			{
-				zero = GetTargetPos(atkSeatRid, ref atkSeat, ref target, effectUnitConfig);
+				Vector3 layerTarget = GetTargetPos(atkSeatRid, ref atkSeat, ref target, effectUnitConfig);
 				// Flight time in seconds, e.g. FlyFrame 4 at 0.125 s per frame gives 0.5 s.
-				float time = (float)effectUnitConfig.FlyFrame * frameDuration;
-				Layers[i] = new EffectUnit(frontLayerPrefab, effectUnitConfig.EffectType, parent, effectUnitConfig.Offset, effectUnitConfig.Offset, zero, time, effectUnitConfig.StartMoveFrame, frameAnimation);
+				float time = effectUnitConfig.FlyFrame * frameDuration;
+				Layers[i] = new EffectUnit(frontLayerPrefab, effectUnitConfig.EffectType, parent, effectUnitConfig.Offset, effectUnitConfig.Offset, layerTarget, time, effectUnitConfig.StartMoveFrame, frameAnimation);
 				Layers[i].setBossScale(selfScale);
 				// Shows the first frame at once so the layer is not blank before the first frame
 				// step.
