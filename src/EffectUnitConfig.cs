@@ -69,12 +69,12 @@ public class EffectUnitConfig
 		{
 			return;
 		}
-		Vector3 aEOffset = AEOffset;
+		Vector3 offset = AEOffset;
 		if (_Ani.IsConvert)
 		{
 			// Mirrored animations negate the offset x, matching the layer mirroring in EffectUnit.
-			aEOffset = new Vector3(0f - AEOffset.x, AEOffset.y, AEOffset.z);
+			offset = new Vector3(-AEOffset.x, AEOffset.y, AEOffset.z);
 		}
-		PlayCommonEffectHandle(SharedEffectStr, target + aEOffset, _Ani.IsConvert, _Ani, mode);
+		PlayCommonEffectHandle(SharedEffectStr, target + offset, _Ani.IsConvert, _Ani, mode);
 	}
 }
