@@ -24,25 +24,25 @@ public class RolePoints
 		if (first)
 		{
 			first = false;
-			GameObject gameObject = GameObject.Find("scene");
+			GameObject scene = GameObject.Find("scene");
 			// Seats 0 to 5 are own roles and 6 to 11 enemy roles; slots 12 and 13 stay empty.
 			for (int i = 0; i < 6; i++)
 			{
-				AllRoles[i] = gameObject.transform.Find("self_new/role_" + i);
-				AllRoles[i + 6] = gameObject.transform.Find("enimy_new/role_" + (i + 6));
+				AllRoles[i] = scene.transform.Find("self_new/role_" + i);
+				AllRoles[i + 6] = scene.transform.Find("enimy_new/role_" + (i + 6));
 			}
-			SelfDragObj = gameObject.transform.Find("self_drag");
-			BossShadowObj = gameObject.transform.Find("bossShadow");
+			SelfDragObj = scene.transform.Find("self_drag");
+			BossShadowObj = scene.transform.Find("bossShadow");
 			for (int j = 0; j < 12; j++)
 			{
 				AllRolesVector[j] = AllRoles[j].position;
 			}
-			Transform transform = gameObject.transform.Find("AOE Center");
+			Transform aoeCenter = scene.transform.Find("AOE Center");
 			// Anchors under AOE Center named 0 to 19 fill the same index; a missing name leaves a
 			// zero vector.
 			for (int k = 0; k < 20; k++)
 			{
-				foreach (Transform item in transform)
+				foreach (Transform item in aoeCenter)
 				{
 					if (item.name.CompareTo(k.ToString()) == 0)
 					{
