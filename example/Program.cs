@@ -53,7 +53,7 @@ public static class Program
 		{
 			Host.Step(1f / FrameAnimation.FPS);
 			role.UpdateAni();
-			Console.WriteLine("frame " + frame + ": clip frame " + attack.Rolendex + (attack.IsPlaying ? "" : " (stopped)") + ", quad " + role.ren.transform.localScale + " at " + role.transform.position);
+			Console.WriteLine("frame " + frame + ": clip frame " + attack.RoleIndex + (attack.IsPlaying ? "" : " (stopped)") + ", quad " + role.ren.transform.localScale + " at " + role.transform.position);
 			foreach (Vector3 layer in BattleScene.Layers())
 			{
 				Console.WriteLine("  layer at " + layer);

@@ -297,12 +297,12 @@ public class FrameAnimation : MonoBehaviour, IFrameAnimation
 
     private void ShowAtlas()
     {
-        if (clip.Rolendex >= clip.Frames.Length)
+        if (clip.RoleIndex >= clip.Frames.Length)
         {
             return;
         }
 
-        FrameItem frame = clip.Frames[clip.Rolendex];
+        FrameItem frame = clip.Frames[clip.RoleIndex];
 
         TexPackerUnitData texPacker = frame.texPacker;
         if (texPacker != null)
@@ -351,12 +351,12 @@ public class FrameAnimation : MonoBehaviour, IFrameAnimation
 
     private void ShowPieceTexture()
     {
-        if (clip.Rolendex >= clip.Frames.Length)
+        if (clip.RoleIndex >= clip.Frames.Length)
         {
             return;
         }
 
-        FrameItem frame = clip.Frames[clip.Rolendex];
+        FrameItem frame = clip.Frames[clip.RoleIndex];
 
         Texture2D tex = frame.Frame;
         if (tex != null)
@@ -622,7 +622,7 @@ public class FrameAnimationClip
     /// <summary>
     /// 角色当前播放序列
     /// </summary>
-    public int Rolendex
+    public int RoleIndex
     {
         get { return roleIndex; }
         set { roleIndex = value; }
@@ -746,11 +746,11 @@ public class FrameAnimationClip
         // Shake fires once per Play because shaked is reset only in StopAndDispose, not in Stop.
         if (ShakeCamera && !shaked && roleIndex >= ShakeDelay)
         {
-            if (ShakeType == 1)
+            if (ShakeType == (int)EShakeType.UpAndDown)
             {
                 CameraEffect.Instance.Shake();
             }
-            else if (ShakeType == 2)
+            else if (ShakeType == (int)EShakeType.OneShot)
             {
                 CameraEffect.Instance.ShakeOneShot();
             }
@@ -777,8 +777,8 @@ public class FrameAnimationClip
         // StartFrame; audioPlaying is cleared by every Play and by SetAudioEvent.
         for (var i = 0; i < AudioConfigs.Length; i++)
         {
-            AudioStatus aduioStatus = AudioConfigs[i];
-            if (aduioStatus.UseAudio && roleIndex >= aduioStatus.StartFrame && !(audioPlaying[i]))
+            AudioStatus audioStatus = AudioConfigs[i];
+            if (audioStatus.UseAudio && roleIndex >= audioStatus.StartFrame && !(audioPlaying[i]))
             {
                 audioPlaying[i] = true;
                 if (audioEvents[i] != null)

@@ -69,10 +69,10 @@ public class RoleTests : Scene
 		FrameAnimation role = Load(data);
 		role.CrossFade("attack", 1, 0, new byte[] { 6 }, null, null);
 		Frames(role, 1, 0.1f);
-		Assert.Equal(0, role.Animations["attack"].Rolendex);
+		Assert.Equal(0, role.Animations["attack"].RoleIndex);
 		Assert.Equal(V(80f, 90f, 1f), role.ren.transform.localScale);
 		Frames(role, 1);
-		Assert.Equal(1, role.Animations["attack"].Rolendex);
+		Assert.Equal(1, role.Animations["attack"].RoleIndex);
 		Assert.Equal(V(81f, 90f, 1f), role.ren.transform.localScale);
 		Assert.Equal(0.2f, role.ren.material.color.a, 3);
 		Assert.Equal(V(-264f, 140f, 0f), role.transform.position);
@@ -128,7 +128,7 @@ public class RoleTests : Scene
 		role.CrossFade("stand", 1, 0, null, () => calls.Add("complete"), null);
 		Frames(role, 9);
 		Assert.Empty(calls);
-		Assert.Equal(1, role.Animations["stand"].Rolendex);
+		Assert.Equal(1, role.Animations["stand"].RoleIndex);
 	}
 
 	[Fact]
@@ -151,11 +151,11 @@ public class RoleTests : Scene
 		role.CrossFade("run");
 		Frames(role, 2);
 		Assert.False(role.Animations["attack"].IsPlaying);
-		Assert.Equal(0, role.Animations["attack"].Rolendex);
+		Assert.Equal(0, role.Animations["attack"].RoleIndex);
 		role.CrossFade("stand");
 		role.Stop();
 		Frames(role, 2);
-		Assert.Equal(0, role.Animations["stand"].Rolendex);
+		Assert.Equal(0, role.Animations["stand"].RoleIndex);
 	}
 
 	[Fact]
