@@ -49,7 +49,7 @@ public static class Components
 
 		for (int frame = 1; frame <= 8; frame++)
 		{
-			Host.SetTouches(frame < 2 || frame > 4 ? new Touch[0] : new[] { new Touch { position = new Vector2(580f, 370f), phase = (TouchPhase)(frame == 2 ? 0 : frame == 3 ? 1 : 3) } });
+			Host.SetTouches(frame < 2 || frame > 4 ? new Touch[0] : new[] { new Touch { position = new Vector2(580f, 370f), phase = frame == 2 ? TouchPhase.Began : frame == 3 ? TouchPhase.Moved : TouchPhase.Ended } });
 			leader.position = new Vector3(10f * frame, 0f, 0f);
 			Host.Step(0.125f);
 			ParticleSystem particle = GameObject.Find("TouchEffect(Clone)").GetComponent<ParticleSystem>();
