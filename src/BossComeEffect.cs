@@ -24,9 +24,9 @@ public class BossComeEffect : MonoBehaviour
 
 	private void Start()
 	{
-		Material = base.renderer.material;
+		Material = renderer.material;
 		Material.mainTexture = Frames[index];
-		base.renderer.material = Material;
+		renderer.material = Material;
 		defaultAlpha = alpha = Material.color.a;
 		// Alpha drops by an equal step each frame, e.g. alpha 1 over 4 frames gives 0.25 per step.
 		dAlpha = alpha / Frames.Length;
@@ -59,7 +59,7 @@ public class BossComeEffect : MonoBehaviour
 			{
 				index++;
 				Material.mainTexture = Frames[index];
-				base.renderer.material = Material;
+				renderer.material = Material;
 				dTime = 0f;
 			}
 			else
